@@ -1,0 +1,7 @@
+namespace HrServiceV1
+{
+    public class HrServiceHost
+    {
+
+    }
+}

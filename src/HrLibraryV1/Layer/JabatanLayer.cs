@@ -1,0 +1,8 @@
+using HrLibraryV1.Model.Erp;
+
+namespace HrLibraryV1.Layer
+{
+    public class JabatanLayer : BaseLayer<Jabatan>
+    {
+    }
+}

@@ -30,7 +30,7 @@ namespace HrServiceV1.Tests
         }
 
         [Fact]
-        public void DeptGet_LeavesOutEmptyCodes_AndSaysDataKosongWithoutRows()
+        public void DeptGet_LeavesOutEmptyCodes_SaysDataKosongWithoutRows_And500WhenTheDatabaseFails()
         {
             var result = new DeptService().Get();
             Assert.Equal(200, result.StatusCode);
@@ -43,6 +43,10 @@ namespace HrServiceV1.Tests
             Assert.Equal(200, empty.StatusCode);
             Assert.Null(empty.Value);
             Assert.Equal(string.Format(AppMessage.CORE_GET_FAIL, "Data Kosong", "*"), empty.StatusMessage);
+
+            Environment.SetEnvironmentVariable("ERP_CONNECTION", "Host=localhost;Port=1;Database=erp");
+            try { Assert.Equal(500, new DeptService().Get().StatusCode); }
+            finally { Environment.SetEnvironmentVariable("ERP_CONNECTION", null); }
         }
 
         [Fact]
@@ -59,7 +63,7 @@ namespace HrServiceV1.Tests
         }
 
         [Fact]
-        public void GetByNik_JoinsNames_And404WithoutNik_And500ForUnknownNik()
+        public void GetByNik_JoinsNames_And404WithoutNikOrForUnknownNik()
         {
             var result = _employeeService.GetByNik("E3");
             Assert.Equal(200, result.StatusCode);
@@ -70,8 +74,8 @@ namespace HrServiceV1.Tests
             Assert.Equal(string.Format(AppMessage.CORE_GET_PARAMETER_FAIL, "Nik", "Parameter Nik Kosong"), noNik.StatusMessage);
 
             var unknown = _employeeService.GetByNik("E9");
-            Assert.Equal(500, unknown.StatusCode);
-            Assert.Equal(string.Format(AppMessage.CORE_GET_FAIL, new NullReferenceException().Message, "E9"), unknown.StatusMessage);
+            Assert.Equal(404, unknown.StatusCode);
+            Assert.Equal(string.Format(AppMessage.CORE_GET_PARAMETER_FAIL, "E9", "Data Karyawan tidak ditemukan"), unknown.StatusMessage);
         }
 
         [Fact]
@@ -94,8 +98,8 @@ namespace HrServiceV1.Tests
             Assert.Equal(200, result.StatusCode);
             Assert.Equal(("Citra", "Staf"), (result.Value.name, result.Value.jabatan));
 
-            Assert.Equal(500, _employeeService.GetNikByDeptSite("E3", "D2", "S2").StatusCode);
-            Assert.Equal(500, _employeeService.GetNikByDeptSite("E3", "D1", "S1").StatusCode);
+            Assert.Equal(404, _employeeService.GetNikByDeptSite("E3", "D2", "S2").StatusCode);
+            Assert.Equal(404, _employeeService.GetNikByDeptSite("E3", "D1", "S1").StatusCode);
         }
     }
 }

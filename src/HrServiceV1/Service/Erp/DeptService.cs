@@ -50,7 +50,7 @@ namespace HrServiceV1.Service.Erp
             catch (Exception ex)
             {
                 var _contentexc = (ex.InnerException?.InnerException == null) ? ex.Message.ToString() : ex.InnerException.InnerException.ToString();
-                ar_result.StatusCode = 200;
+                ar_result.StatusCode = 500;
                 ar_result.StatusMessage = string.Format(AppMessage.CORE_GET_FAIL, _contentexc, "*");
             }
 

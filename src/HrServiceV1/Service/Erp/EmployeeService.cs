@@ -86,6 +86,12 @@ namespace HrServiceV1.Service.Erp
                 {
 
                     var _result = _data.Where(j => j.NIK == nik).FirstOrDefault();
+                    if (_result == null)
+                    {
+                        ar_result.StatusCode = 404;
+                        ar_result.StatusMessage = string.Format(AppMessage.CORE_GET_PARAMETER_FAIL, nik, "Data Karyawan tidak ditemukan");
+                        return ar_result;
+                    }
 
                     var _selectData = new EmployeeViewModel();
                     _selectData.nik = _result.NIK;
@@ -186,6 +192,12 @@ namespace HrServiceV1.Service.Erp
                 {
 
                     var _result = _data.Where(j => j.NIK == nik).FirstOrDefault();
+                    if (_result == null)
+                    {
+                        ar_result.StatusCode = 404;
+                        ar_result.StatusMessage = string.Format(AppMessage.CORE_GET_PARAMETER_FAIL, nik, "Data Karyawan tidak ditemukan");
+                        return ar_result;
+                    }
 
                     var _selectData = new EmployeeViewModel();
                     _selectData.nik = _result.NIK;

@@ -27,7 +27,7 @@ namespace HrServiceV1.Service.Erp
             var ar_result = new ResultModel<List<DeptViewModel>>();
             try
             {
-                var _data = _deptLayer.Get().Where(x => x.KodeDP != "").AsQueryable();
+                var _data = _deptLayer.Get().Where(x => x.KodeDP != "");
 
                 var _result = _data.Select(x => new DeptViewModel
                 {
@@ -49,7 +49,7 @@ namespace HrServiceV1.Service.Erp
             }
             catch (Exception ex)
             {
-                var _contentexc = (ex.InnerException?.InnerException == null) ? ex.Message.ToString() : ex.InnerException.InnerException.ToString();
+                var _contentexc = (ex.InnerException?.InnerException == null) ? ex.Message : ex.InnerException.InnerException.ToString();
                 ar_result.StatusCode = 500;
                 ar_result.StatusMessage = string.Format(AppMessage.CORE_GET_FAIL, _contentexc, "*");
             }

@@ -70,7 +70,7 @@ namespace HrServiceV1.Service.Erp
             catch (Exception ex)
             {
                 ar_result.StatusCode = 500;
-                ar_result.StatusMessage = string.Format(AppMessage.CORE_GET_FAIL, ex.Message.ToString(), site);
+                ar_result.StatusMessage = string.Format(AppMessage.CORE_GET_FAIL, ex.Message, site);
             }
 
             return ar_result;
@@ -117,7 +117,7 @@ namespace HrServiceV1.Service.Erp
             catch (Exception ex)
             {
                 ar_result.StatusCode = 500;
-                ar_result.StatusMessage = string.Format(AppMessage.CORE_GET_FAIL, ex.Message.ToString(), nik);
+                ar_result.StatusMessage = string.Format(AppMessage.CORE_GET_FAIL, ex.Message, nik);
             }
             return ar_result;
         }
@@ -130,10 +130,10 @@ namespace HrServiceV1.Service.Erp
                 var _data = new List<EmployeeViewModel>();
                 var _result = _empLayer.Get().AsQueryable();
                 if ((dept != null) && (dept != ""))
-                    _result = _result.Where(x => x.KodeDP == dept).AsQueryable();
+                    _result = _result.Where(x => x.KodeDP == dept);
 
                 if ((site != null) && (site != ""))
-                    _result = _result.Where(x => x.KodeST == site).AsQueryable();
+                    _result = _result.Where(x => x.KodeST == site);
 
 
                 if (_result.Count() > 0)
@@ -170,7 +170,7 @@ namespace HrServiceV1.Service.Erp
             catch (Exception ex)
             {
                 ar_result.StatusCode = 500;
-                ar_result.StatusMessage = string.Format(AppMessage.CORE_GET_FAIL, ex.Message.ToString(), site);
+                ar_result.StatusMessage = string.Format(AppMessage.CORE_GET_FAIL, ex.Message, site);
             }
 
             return ar_result;
@@ -183,10 +183,10 @@ namespace HrServiceV1.Service.Erp
             {
                 var _data = _empLayer.Get().AsQueryable();
                 if ((dept != null) && (dept != ""))
-                    _data = _data.Where(x => x.KodeDP == dept).AsQueryable();
+                    _data = _data.Where(x => x.KodeDP == dept);
 
                 if ((site != null) && (site != ""))
-                    _data = _data.Where(x => x.KodeST == site).AsQueryable();
+                    _data = _data.Where(x => x.KodeST == site);
 
                 if ((nik != null) && (nik != ""))
                 {
@@ -223,7 +223,7 @@ namespace HrServiceV1.Service.Erp
             {
 
                 ar_result.StatusCode = 500;
-                ar_result.StatusMessage = string.Format(AppMessage.CORE_GET_FAIL, ex.Message.ToString(), nik);
+                ar_result.StatusMessage = string.Format(AppMessage.CORE_GET_FAIL, ex.Message, nik);
             }
 
             return ar_result;

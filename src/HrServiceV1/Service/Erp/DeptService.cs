@@ -33,11 +33,10 @@ namespace HrServiceV1.Service.Erp
                 {
                     dept_code = x.KodeDP,
                     dept_name = x.Nama
-                });
-                var c_result = _result.ToList();
-                if (c_result.Count > 0)
+                }).ToList();
+                if (_result.Count > 0)
                 {
-                    ar_result.Value = c_result;
+                    ar_result.Value = _result;
                     ar_result.StatusCode = 200;
                     ar_result.StatusMessage = string.Format(AppMessage.CORE_GET_SUCCESS);
                 }

@@ -35,7 +35,6 @@ namespace HrServiceV1.Service.Erp
             var ar_result = new ResultModel<List<EmployeeViewModel>>();
             try
             {
-                var _data = new List<EmployeeViewModel>();
                 var _result = _empLayer.Get().ToList();
                 if ((site != null) && (site != ""))
                 {
@@ -49,7 +48,7 @@ namespace HrServiceV1.Service.Erp
                         kode_st = x.KodeST
                     });
 
-                    _data = _selectData.ToList();
+                    var _data = _selectData.ToList();
                     foreach (var item in _data)
                     {
                         item.jabatan = _jabatanLayer.Get().Where(x => x.KodeJB.Equals(item.kode_jb)).Select(j => j.Nama).FirstOrDefault();
@@ -127,7 +126,6 @@ namespace HrServiceV1.Service.Erp
             var ar_result = new ResultModel<List<EmployeeViewModel>>();
             try
             {
-                var _data = new List<EmployeeViewModel>();
                 var _result = _empLayer.Get().AsQueryable();
                 if ((dept != null) && (dept != ""))
                     _result = _result.Where(x => x.KodeDP == dept);
@@ -149,7 +147,7 @@ namespace HrServiceV1.Service.Erp
                         kode_st = x.KodeST
                     });
 
-                    _data = _selectData.ToList();
+                    var _data = _selectData.ToList();
                     foreach (var item in _data)
                     {
                         item.jabatan = _jabatanLayer.Get().Where(x => x.KodeJB.Equals(item.kode_jb)).Select(j => j.Nama).FirstOrDefault();
